@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class PlayerMovement : MonoBehaviour
+{
+    // Update is called once per frame
+    void Update()
+    {
+        // This rebuild leaves the position the same; it keeps only x and y and then restores the
+        // original z.
+        Vector3 movement = new Vector3(transform.position.x, transform.position.y, 0f);
+        transform.position = new Vector3(movement.x, movement.y, transform.position.z);
+
+        //Cambiamos la posición
+        if (Input.GetKey(KeyCode.DownArrow))
+        {
+            transform.position = new Vector3(transform.position.x, transform.position.y - 0.03f, 0);
+        }
+        else if (Input.GetKey(KeyCode.UpArrow))
+        {
+            transform.position = new Vector3(transform.position.x, transform.position.y + 0.03f, 0);
+        }
+        else if (Input.GetKey(KeyCode.LeftArrow))
+        {
+            transform.position = new Vector3(transform.position.x - 0.03f, transform.position.y, 0);
+        }
+        else if (Input.GetKey(KeyCode.RightArrow))
+        {
+            transform.position = new Vector3(transform.position.x + 0.03f, transform.position.y, 0);
+        }
+    }
+}
