@@ -51,10 +51,6 @@ public class ChangeRoom : MonoBehaviour
 
     }
 
-    /// <summary>
-    /// canPass can only become true inside the "society" branch, yet that branch needs the text to
-    /// equal "interested", so one value cannot meet both checks.
-    /// </summary>
     public void MiMethod()
     {
         if (txtDoor.text == "society")
@@ -70,11 +66,11 @@ public class ChangeRoom : MonoBehaviour
                     cambio = true;
                 }
             }
+        }
 
-            if(txtDoor.text == "interested")
-            {
-                canPass = true;
-            }
+        if(txtDoor.text == "interested")
+        {
+            canPass = true;
         }
     } 
 }

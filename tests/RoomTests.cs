@@ -69,11 +69,12 @@ public class RoomTests
     [Fact]
     public void PanelTypesTheTextFShowsItAllAndCloseHidesIt()
     {
-        room.Run("type society");
+        room.Run(ToVase);
+        room.Run("E");
         room.Run("20");
-        Assert.Equal("Tiene", room.dialog.dialogA.text);
+        Assert.Equal(" My dr", room.dialog.dialogA.text);
         room.Run("F");
-        Assert.Equal("Tienes la primera palabra", room.dialog.dialogA.text);
+        Assert.EndsWith("TRY TO FIND THE SECRET MESSAGE ", room.dialog.dialogA.text);
         room.Run("close");
         Assert.False(room.panel.activeSelf);
     }
@@ -143,12 +144,24 @@ public class RoomTests
     }
 
     [Fact]
-    public void EHeldAtTheDoorwayWithCanPassAsksForSegundoCuarto()
+    public void EHeldAtTheDoorwayAfterTypingInterestedAsksForSegundoCuarto()
     {
-        room.doorway.canPass = true;
+        room.Run("type interested");
         room.Run(ToDoorway);
         room.Run("E");
         Assert.Equal("SegundoCuarto", SceneManager.requestedScene);
+    }
+
+    [Fact]
+    public void SocietyGivesOnlyTheFirstWordAndAWrongWordChangesNothing()
+    {
+        room.Run("type wrong");
+        Assert.False(room.panel.activeSelf);
+        Assert.False(room.doorway.canPass);
+        room.Run("type society");
+        room.Run("F");
+        Assert.Equal("Tienes la primera palabra", room.dialog.dialogA.text);
+        Assert.False(room.doorway.canPass);
     }
 
     [Fact]
