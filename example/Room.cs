@@ -92,7 +92,7 @@ public class Room
     void Frame(KeyCode[] keys)
     {
         Input.SetKeys(keys);
-        // The player is inside a shown collider while within 0.5 units of it. Exits go first, so that
+        // The player is inside a shown collider while closer than 0.5 units to it. Exits go first, so that
         // stepping from one object onto the next in one frame leaves the next one's tag.
         Vector3 at = player.transform.position;
         List<Collider2D> within = colliders.FindAll(collider => collider.gameObject.activeSelf
