@@ -28,6 +28,7 @@ public class Room
     public Room()
     {
         Time.time = 0f;
+        Time.deltaTime = 1f / 60f;
         Input.SetKeys();
         SceneManager.requestedScene = null;
 
@@ -114,7 +115,7 @@ public class Room
                 gameObject.SendMessage("Update");
             }
         }
-        Time.time += 1f / 60f;
+        Time.time += Time.deltaTime;
     }
 
     void Trigger(string message, Collider2D collider)

@@ -13,19 +13,19 @@ public class PlayerMovement : MonoBehaviour
         //Cambiamos la posición
         if (Input.GetKey(KeyCode.DownArrow))
         {
-            transform.position = new Vector3(transform.position.x, transform.position.y - 0.03f, 0);
+            transform.position = new Vector3(transform.position.x, transform.position.y - 1.8f * Time.deltaTime, transform.position.z);
         }
         else if (Input.GetKey(KeyCode.UpArrow))
         {
-            transform.position = new Vector3(transform.position.x, transform.position.y + 0.03f, 0);
+            transform.position = new Vector3(transform.position.x, transform.position.y + 1.8f * Time.deltaTime, transform.position.z);
         }
         else if (Input.GetKey(KeyCode.LeftArrow))
         {
-            transform.position = new Vector3(transform.position.x - 0.03f, transform.position.y, 0);
+            transform.position = new Vector3(transform.position.x - 1.8f * Time.deltaTime, transform.position.y, transform.position.z);
         }
         else if (Input.GetKey(KeyCode.RightArrow))
         {
-            transform.position = new Vector3(transform.position.x + 0.03f, transform.position.y, 0);
+            transform.position = new Vector3(transform.position.x + 1.8f * Time.deltaTime, transform.position.y, transform.position.z);
         }
     }
 }

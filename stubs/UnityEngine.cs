@@ -97,6 +97,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float time;
+        public static float deltaTime;
     }
 
     public static class Debug

@@ -1,3 +1,4 @@
+using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -17,6 +18,10 @@ public class RoomTests
         room.Run("UpArrow 5");
         Assert.Equal(0.3f, room.player.transform.position.x, 3);
         Assert.Equal(0.15f, room.player.transform.position.y, 3);
+        // At 30 frames a second half the frames cover the same ground.
+        Time.deltaTime = 1f / 30f;
+        room.Run("RightArrow 5");
+        Assert.Equal(0.6f, room.player.transform.position.x, 3);
     }
 
     [Fact]
