@@ -5,11 +5,6 @@ public class PlayerMovement : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // This rebuild leaves the position the same; it keeps only x and y and then restores the
-        // original z.
-        Vector3 movement = new Vector3(transform.position.x, transform.position.y, 0f);
-        transform.position = new Vector3(movement.x, movement.y, transform.position.z);
-
         //Cambiamos la posición
         if (Input.GetKey(KeyCode.DownArrow))
         {
