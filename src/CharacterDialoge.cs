@@ -31,7 +31,6 @@ public class CharacterDialoge : MonoBehaviour
         {
             Debug.Log("3");
             lionTips.text = "tercer comentario";
-;
         }
         else if (actualDialoge == 3)
         {
